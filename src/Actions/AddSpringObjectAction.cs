@@ -3,7 +3,6 @@ namespace SpringExtWeb.Actions
     using System;
     using System.Xml;
     using Microsoft.Practices.RecipeFramework;
-    using Microsoft.Practices.RecipeFramework.Services;
 
     /// <summary>
     /// Writes one object element into XmlDoc per Execute; subclasses supply its child dependencies

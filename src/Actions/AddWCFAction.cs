@@ -1,7 +1,5 @@
 using System.Xml;
-using EnvDTE;
 using Microsoft.Practices.RecipeFramework;
-using Microsoft.Practices.RecipeFramework.Services;
 
 namespace SpringExtWeb.Actions
 {

@@ -1,7 +1,6 @@
 namespace SpringExtWeb.Actions
 {
     using System.Xml;
-    using Microsoft.Practices.RecipeFramework.Services;
 
     public class AddWebServiceObjectAction : AddSpringObjectAction
     {

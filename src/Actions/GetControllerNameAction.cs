@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using Microsoft.Practices.RecipeFramework;
-using EnvDTE;
-using Microsoft.Practices.RecipeFramework.VisualStudio;
 
 namespace SpringExtWeb.Actions
 {

@@ -1,0 +1,11 @@
+namespace SpringExtWeb.Actions
+{
+    /// <summary>
+    /// Which element a dependency is written as: property or constructor-arg.
+    /// </summary>
+    public enum SpringDependencyType
+    {
+        Property,
+        Constructor
+    }
+}
