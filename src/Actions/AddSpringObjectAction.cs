@@ -170,7 +170,7 @@ namespace SpringExtWeb.Actions
         /// </summary>
         protected XmlNode CreateDependency(XmlNode parent, string name, string value, SpringNameType type, SpringDependencyType dependencyType)
         {
-            XmlNode node = this.XmlDoc.CreateElement(this.getSpringDependencyTye(dependencyType), parent.NamespaceURI);
+            XmlNode node = this.XmlDoc.CreateElement(this.getSpringDependencyType(dependencyType), parent.NamespaceURI);
 
             XmlAttribute attName = this.XmlDoc.CreateAttribute("name");
             attName.Value = name;
@@ -178,7 +178,7 @@ namespace SpringExtWeb.Actions
 
             if (type != SpringNameType.None)
             {
-                XmlAttribute attValue = this.XmlDoc.CreateAttribute(this.getSpringValueTye(type));
+                XmlAttribute attValue = this.XmlDoc.CreateAttribute(this.getSpringValueType(type));
                 attValue.Value = value;
                 node.Attributes.Append(attValue);
             }
@@ -191,7 +191,7 @@ namespace SpringExtWeb.Actions
             return this.CreateDependency(parent, name, value, type, SpringDependencyType.Property);
         }
 
-        private string getSpringValueTye(SpringNameType type)
+        private string getSpringValueType(SpringNameType type)
         {
             switch (type)
             {
@@ -206,7 +206,7 @@ namespace SpringExtWeb.Actions
             }
         }
 
-        private string getSpringDependencyTye(SpringDependencyType type)
+        private string getSpringDependencyType(SpringDependencyType type)
         {
             switch (type)
             {
