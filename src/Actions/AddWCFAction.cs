@@ -50,7 +50,7 @@ namespace SpringExtWeb.Actions
         /// XmlDoc must be set and parent must belong to it, or AppendChild throws. Returns the
         /// appended node so callers can nest children such as an identity.
         /// </summary>
-        protected XmlNode CreateEndPoint(XmlNode parent, string address, string binding, string contract, string bc, string name)
+        protected XmlNode CreateEndPoint(XmlNode parent, string address, string binding, string contract, string bindingConfiguration, string name)
         {
             // The endpoint takes the parent's namespace URI so it stays in the same namespace as
             // the configuration element, with no empty xmlns written on it.
@@ -67,9 +67,9 @@ namespace SpringExtWeb.Actions
 
             if (!string.IsNullOrEmpty(name))
             {
-                var addressAttribute = XmlDoc.CreateAttribute("name");
-                addressAttribute.Value = name;
-                endPoint.Attributes.Append(addressAttribute);
+                var nameAttribute = XmlDoc.CreateAttribute("name");
+                nameAttribute.Value = name;
+                endPoint.Attributes.Append(nameAttribute);
             }
 
             var bindingAttribute = XmlDoc.CreateAttribute("binding");
@@ -80,10 +80,10 @@ namespace SpringExtWeb.Actions
             contractAttribute.Value = contract;
             endPoint.Attributes.Append(contractAttribute);
 
-            if (!string.IsNullOrEmpty(bc))
+            if (!string.IsNullOrEmpty(bindingConfiguration))
             {
                 var bindingConfigAttribute = XmlDoc.CreateAttribute("bindingConfiguration");
-                bindingConfigAttribute.Value = bc;
+                bindingConfigAttribute.Value = bindingConfiguration;
                 endPoint.Attributes.Append(bindingConfigAttribute);
             }
 
